@@ -8,6 +8,7 @@ public class BossBGM : MonoBehaviour{
     GameObject boss;
     public BossMush_Controller BossScript;
     float changeDelta;
+    bool sound_Key;
     // Start is called before the first frame update
     void Start()
     {
@@ -21,12 +22,11 @@ public class BossBGM : MonoBehaviour{
     void Update()
     {
         changeDelta+= Time.deltaTime;
-        // first_damageKey stays true, so Play() is called on every later frame and each call
-        // restarts the clip from the beginning.
-        if(BossScript.first_damageKey==true){
+        if(BossScript.first_damageKey==true && !sound_Key){
             GameObject BossBGMController=this.gameObject;
             AudioSource BossBGM =BossBGMController.GetComponent<AudioSource>();
             BossBGM.Play();
+            sound_Key = true;
         }
     }
 }

@@ -23,5 +23,12 @@ public class ResultRank : MonoBehaviour{  //リザルトでランク※1～5を�
 
     void Update()
     {
+        if(RankNum == 0){
+            ScoreScript.Get_RankScore_HP();
+            ScoreScript.Get_RankScore_Score();
+            RankNum = 5 - ScoreScript.Get_RankScore_Time() / 3;
+            var rank = Instantiate(Rank[RankNum - 1]);
+            rank.transform.position = transform.position;
+        }
     }
 }
