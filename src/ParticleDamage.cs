@@ -36,9 +36,6 @@ public class ParticleDamage : MonoBehaviour{  //ボスのパーティクル攻�
     void Update(){
         //プレイヤーが衝突し、ダメージを受けた時のhit判定
         if(P_CtrlScript.P_hitKey == 1){
-            // This adds to the same P_damage_Delta that PlayerController advances, so the red
-            // flash can end sooner than 0.5 seconds.
-            P_CtrlScript.P_damage_Delta += Time.deltaTime;  //0.5秒数える
             if(P_CtrlScript.P_damage_Delta >= 0.5){  //0.5秒経過したら
                 P_CtrlScript.P_SpriteRender.color = new Color(1,1,1,1);//プレイヤーの色を戻す
                 P_CtrlScript.P_hitKey = 0;
