@@ -23,12 +23,11 @@ namespace UnityEngine
             return copy;
         }
 
-        public static void Destroy(Object obj) { Destroy(obj, 0); }
+        public static void Destroy(GameObject obj) { Destroy(obj, 0); }
 
-        public static void Destroy(Object obj, float t)
+        public static void Destroy(GameObject obj, float t)
         {
-            var target = (obj as GameObject) ?? ((Component)obj).gameObject;
-            Engine.timers[target] = Engine.timers.TryGetValue(target, out var left) ? System.Math.Min(left, t) : t;
+            Engine.timers[obj] = Engine.timers.TryGetValue(obj, out var left) ? System.Math.Min(left, t) : t;
         }
     }
 
@@ -135,8 +134,7 @@ namespace UnityEngine
     public class Animator : Component
     {
         public float speed = 1;
-        public string trigger;
-        public void SetTrigger(string name) { trigger = name; }
+        public void SetTrigger(string name) { }
     }
 
     public class AudioClip : Object { }
