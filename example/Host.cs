@@ -38,8 +38,12 @@ public static class Host
             return;
         }
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).ToList();
-        int frames = words.Count > 0 && int.TryParse(words[0], out int n) ? n : 1;
-        if (frames != 1 || words.FirstOrDefault() == "1") words.RemoveAt(0);
+        int frames = 1;
+        if (words.Count > 0 && int.TryParse(words[0], out int n))
+        {
+            frames = n;
+            words.RemoveAt(0);
+        }
         var keys = new List<KeyCode>();
         foreach (var word in words)
         {
