@@ -94,8 +94,9 @@ public class PlayerController : MonoBehaviour{  //主人公の挙動を制御す
         if (collision.gameObject.tag  ==  "Enemy1") {
             P_hitKey = 1;
             P_GethitKey();
-            // The hit flag is set even at 0 HP, but sound, red flash and damage need HP above 0.
-            if(P_HpScript.Player_Hp > 0){ //HPが0以上
+            // The hit flag is set even at 0 HP, but sound, red flash and damage need HP above 0 and
+            // no clear or death action under way.
+            if(P_HpScript.Player_Hp > 0 && action_Key == 0){ //HPが0以上
                 PlayerSound.PlayOneShot(damage_SE);
                 P_SpriteRender.color = new Color(1, 0, 0, 1);  //敵にぶつかったら、プレイヤーは赤く光る
                 P_HpScript.Decrease_Enemy();  //敵にぶつかったら、体力が2減少
@@ -105,7 +106,7 @@ public class PlayerController : MonoBehaviour{  //主人公の挙動を制御す
         else if (collision.gameObject.tag == "n_Mush"){
             P_hitKey = 1;
             P_GethitKey();
-            if(P_HpScript.Player_Hp > 0) //HPが0以上
+            if(P_HpScript.Player_Hp > 0 && action_Key == 0) //HPが0以上
             {
                 PlayerSound.PlayOneShot(damage_SE);
                 P_SpriteRender.color = new Color(1, 0, 0, 1);//敵にぶつかったら、プレイヤーは赤く光る
@@ -116,7 +117,7 @@ public class PlayerController : MonoBehaviour{  //主人公の挙動を制御す
         else if (collision.gameObject.tag == "b_Mush"){
             P_hitKey = 1;
             P_GethitKey();
-            if (P_HpScript.Player_Hp > 0) //HPが0以上
+            if (P_HpScript.Player_Hp > 0 && action_Key == 0) //HPが0以上
             {
                 PlayerSound.PlayOneShot(damage_SE);
                 P_SpriteRender.color = new Color(1, 0, 0, 1);//敵にぶつかったら、プレイヤーは赤くなる
