@@ -53,7 +53,7 @@ public class BulletGenerator : MonoBehaviour{  //弾を生成するスクリプ�
             if(bullet_Delta > 0.1f && weaponScript.reloadKey == false){
                 Vector3 pPosition = anotherObject.transform.position;   //プレイヤーから弾発射の起点までの座標を取得
 
-                GameObject bullet =  Instantiate(bulletPrefab) as GameObject;   //弾オブジェクトをプレハブで生成
+                GameObject bullet =  Instantiate(bulletPrefab);   //弾オブジェクトをプレハブで生成
                 // The bullet starts 0.08 above the player's position, on the z = 0 plane.
                 bullet.transform.position = new Vector3(pPosition.x, pPosition.y + 0.08f, 0);   //弾発射の座標を指定
 
