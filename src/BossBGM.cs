@@ -14,8 +14,6 @@ public class BossBGM : MonoBehaviour{
     {
         boss = GameObject.FindGameObjectWithTag("b_Mush");
         BossScript = boss.GetComponent<BossMush_Controller>();
-        GameObject BossBGMController=this.gameObject;
-        AudioSource BossBGM =BossBGMController.GetComponent<AudioSource>();
     }
  
     // Update is called once per frame
@@ -23,9 +21,7 @@ public class BossBGM : MonoBehaviour{
     {
         changeDelta+= Time.deltaTime;
         if(BossScript.first_damageKey==true && !sound_Key){
-            GameObject BossBGMController=this.gameObject;
-            AudioSource BossBGM =BossBGMController.GetComponent<AudioSource>();
-            BossBGM.Play();
+            GetComponent<AudioSource>().Play();
             sound_Key = true;
         }
     }

@@ -52,7 +52,6 @@ public class BossMush_Controller : MonoBehaviour{
          }
     void OnCollisionEnter2D(Collision2D collision)
      {
-         float speedX = Mathf.Abs (rigid2D.velocity.x);
          if(collision.gameObject.tag == "Player"){
             rigid2D.AddForce (transform.right * boss_knockbackForce* boss_MoveKey*-0.6f);
          }
@@ -126,7 +125,6 @@ public class BossMush_Controller : MonoBehaviour{
         boss_move_Delta+= Time.deltaTime;
         boss_spore_Delta+= Time.deltaTime;
         Vector3 playerPos = player.transform.position;
-        Vector3 vectorToPlayer = new Vector3(playerPos.x - transform.position.x, 0, 0);
         if (Mathf.Abs(playerPos.x - transform.position.x) <= 3)
         {
             boss_ActionKey=1;

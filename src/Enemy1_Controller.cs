@@ -40,7 +40,6 @@ public class Enemy1_Controller : MonoBehaviour{
          }
     void OnCollisionEnter2D(Collision2D collision)
      {
-         float e1_SpeedX = Mathf.Abs (rigid2D.velocity.x);
          if(collision.gameObject.tag == "Player"){
             // Pushes back against the current walk direction at 0.6 of the knockback force, so the
             // push flips with e1_MoveKey.
@@ -110,7 +109,6 @@ public class Enemy1_Controller : MonoBehaviour{
         }
         e1_move_Delta+= Time.deltaTime;
         Vector3 playerPos = player.transform.position;
-        Vector3 vectorToPlayer = new Vector3(playerPos.x - transform.position.x, 0, 0);
         // Within 3 units horizontally the enemy attacks, otherwise it patrols; vertical distance
         // is ignored.
         if (Mathf.Abs(playerPos.x - transform.position.x) <= 3)

@@ -44,7 +44,6 @@ public class Mush_Controller : MonoBehaviour{
          }
     void OnCollisionEnter2D(Collision2D collision)
      {
-         float speedX = Mathf.Abs (rigid2D.velocity.x);
          if(collision.gameObject.tag == "Player"){
             // Knockback is 0.2 of the force, which is weaker than Enemy1 and the boss.
             rigid2D.AddForce (transform.right * mush_knockbackForce* mush_MoveKey*-0.2f);
@@ -112,7 +111,6 @@ public class Mush_Controller : MonoBehaviour{
         mush_SporeKey=0;
         mush_move_Delta+= Time.deltaTime;
         Vector3 playerPos = player.transform.position;
-        Vector3 vectorToPlayer = new Vector3(playerPos.x - transform.position.x, 0, 0);
         if (Mathf.Abs(playerPos.x - transform.position.x) <= 4.5f)
         {
             mush_ActionKey=1;
@@ -123,7 +121,6 @@ public class Mush_Controller : MonoBehaviour{
         }
         if(mush_ActionKey==0){
             mush_AudioKey=0;
-             float speedX = Mathf.Abs (rigid2D.velocity.x);
              // Out of range the mushroom only turns around every 1.5 s; no walking force is
              // applied.
              if(mush_move_Delta > 1.5f){
@@ -139,7 +136,6 @@ public class Mush_Controller : MonoBehaviour{
              // The spore timer advances only while the player is within range, so it pauses
              // otherwise.
              mush_spore_Delta+= Time.deltaTime;
-                 float speedX = Mathf.Abs (rigid2D.velocity.x);
                  
                  Vector3 pos=transform.position;
                  var exc = Instantiate(exclamation);
