@@ -25,9 +25,9 @@ public class Boss_DeathDirector : MonoBehaviour {
       // The death flag stays 1 until the boss destroys itself after 0.05 s, so a particle spawns
       // on every frame of that window.
       if(b_mushScript.mush_GetdeathKeys()==1){
-      Vector3 e1_pos=_parent.transform.position;
+      Vector3 boss_pos=_parent.transform.position;
       var pc = Instantiate(DeathParticle);
-           pc.transform.position = new Vector3(e1_pos.x,e1_pos.y,0);
+           pc.transform.position = new Vector3(boss_pos.x,boss_pos.y,0);
       }
     }
 }

@@ -33,9 +33,9 @@ public class Mush_DeathDirector : MonoBehaviour {
       // As with the other death directors, a particle spawns on each frame during the roughly 0.05
       // s before destruction.
       if(n_mushScript.mush_GetdeathKeys()==1){
-      Vector3 e1_pos=_parent.transform.position;
+      Vector3 mush_pos=_parent.transform.position;
       var pc = Instantiate(DeathParticle);
-           pc.transform.position = new Vector3(e1_pos.x,e1_pos.y,0);
+           pc.transform.position = new Vector3(mush_pos.x,mush_pos.y,0);
       }
     }
 }

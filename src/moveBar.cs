@@ -12,17 +12,17 @@ public class moveBar : MonoBehaviour{  //所持している武器の表示、制
 
     private void Update(){
         Transform Mytransform = this.transform ;  //transformコンポーネントの取得
-        Vector2 Yscale = (Vector2)Mytransform.position;  //現在の画像座標取得
+        Vector2 bar_pos = (Vector2)Mytransform.position;  //現在の画像座標取得
 
         // The bar only starts moving once the player has passed x = 72.69.
         if (playerScript.bar_Key == true){
             // It slides down 0.3 units per frame and stops after the first step that falls below
             // 7.65, so it can come to rest up to 0.3 below that.
-            if (Yscale.y >= 7.65f){
-                Yscale.y -= 0.3f;
+            if (bar_pos.y >= 7.65f){
+                bar_pos.y -= 0.3f;
             }
 
-            Mytransform.position = (Vector3)Yscale;
+            Mytransform.position = (Vector3)bar_pos;
         }
     }
 }
