@@ -19,8 +19,8 @@ public class BulletCountroller : MonoBehaviour{   //発射した弾の挙動を�
 
     void Start(){
         rigid2D = GetComponent<Rigidbody2D>();  //弾スクリプトのRigidbody2D取得
-        GameObject anotherObject = GameObject.Find("BulletGenerator");  //弾発生オブジェクトのスクリプトを取得
-        bulletScript = anotherObject.GetComponent<BulletGenerator>();
+        GameObject bulletGenerator = GameObject.Find("BulletGenerator");  //弾発生オブジェクトのスクリプトを取得
+        bulletScript = bulletGenerator.GetComponent<BulletGenerator>();
 
         //プレイヤーが向いている方向に合わせて、発射する弾も同様の方向にする
         if ( Input.GetKeyDown (KeyCode.Z) ) {

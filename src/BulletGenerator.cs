@@ -7,7 +7,7 @@ public class BulletGenerator : MonoBehaviour{  //弾を生成するスクリプ�
     public weaponCtrl weaponScript;
     public int pCountroller = 1;     //現在の向き保管用  右：１ , 左：－１
 
-    GameObject anotherObject;
+    GameObject player;
     GameObject weaponText;
     Rigidbody2D rigid2D;
 
@@ -20,11 +20,11 @@ public class BulletGenerator : MonoBehaviour{  //弾を生成するスクリプ�
     void Start(){
         rigid2D = GetComponent<Rigidbody2D>();
 
-        anotherObject = GameObject.Find("Unitychan_Hundgun1_1");  //弾発生オブジェクトからプレイヤーオブジェクトを取得
+        player = GameObject.Find("Unitychan_Hundgun1_1");  //弾発生オブジェクトからプレイヤーオブジェクトを取得
         weaponText = GameObject.Find("Weapon");  //武器を取得
 
         //プレイヤーオブジェクト、武器のスクリプトを参照
-        anotherScript = anotherObject.GetComponent<PlayerController>();
+        anotherScript = player.GetComponent<PlayerController>();
         weaponScript = weaponText.GetComponent<weaponCtrl>();
     }
 
@@ -51,7 +51,7 @@ public class BulletGenerator : MonoBehaviour{  //弾を生成するスクリプ�
             // Bullets spawn only when the gap exceeds 0.1 seconds and the gun is not locked for
             // reload.
             if(bullet_Delta > 0.1f && weaponScript.reloadKey == false){
-                Vector3 pPosition = anotherObject.transform.position;   //プレイヤーから弾発射の起点までの座標を取得
+                Vector3 pPosition = player.transform.position;   //プレイヤーから弾発射の起点までの座標を取得
 
                 GameObject bullet =  Instantiate(bulletPrefab);   //弾オブジェクトをプレハブで生成
                 // The bullet starts 0.08 above the player's position, on the z = 0 plane.
